@@ -1,0 +1,10 @@
+using UnityEngine;
+using UnityEngine.EventSystems;
+
+public class FixedJoystick : Joystick
+{
+    private void OnDisable()
+    {
+        Reverse();
+    }
+}

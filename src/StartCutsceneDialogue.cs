@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class StartCutsceneDialogue : MonoBehaviour
+{
+    public Dialogue Sentences;
+
+    public void Start()
+    {
+        EventsController.current.DialogueTake(Sentences);
+    }
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class StartCutscneInfo : MonoBehaviour
+{
+    public Information SomeText;
+
+    public void Start()
+    {
+        EventsController.current.InformationTake(SomeText);
+    }
+}
