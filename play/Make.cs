@@ -13,6 +13,12 @@ static class Make
         return go;
     }
 
+    public static GameObject Hidden(this GameObject go)
+    {
+        go.SetActive(false);
+        return go;
+    }
+
     public static GameObject At(this GameObject go, float x, float y)
     {
         go.transform.position = new Vector3(x, y, 0);
@@ -30,9 +36,11 @@ static class Make
 
     public static Image Img(string name, GameObject parent, Sprite sprite = null) => Obj(name, parent).Add<Image>(i => i.sprite = sprite);
 
+    /// <summary>A button with its label, which is its name until a script writes another.</summary>
     public static Button Btn(string name, GameObject parent, params Action[] onClick)
     {
         var button = Obj(name, parent).Add<Button>();
+        button.gameObject.Add<Text>(t => t.text = name);
         foreach (var call in onClick) button.onClick.AddListener(call);
         return button;
     }

@@ -57,7 +57,7 @@ static class TitleScene
         for (int i = 0; i < 5; i++)
         {
             int slot = i;
-            slots[i] = MenuBtn("Slot" + (i + 1), loadMenu, () => loader.Load(slot)).gameObject.Add<Text>();
+            slots[i] = MenuBtn("Slot" + (i + 1), loadMenu, () => loader.Load(slot)).GetComponent<Text>();
         }
         var back = loadMenu.Add<LoadingMenu>(l => { l.FirstEpisodeButton = slots[0].gameObject; l.Backmenu = first; l.Source = source; l.Click = click; });
         loadMenu.Add<SavingName>(s => { s.Slot1 = slots[0]; s.Slot2 = slots[1]; s.Slot3 = slots[2]; s.Slot4 = slots[3]; s.Slot5 = slots[4]; });
@@ -106,7 +106,8 @@ static class TitleScene
             {
                 int shown = badge, index = id;
                 var tag = MenuBtn("Badge" + badge, page, () => badges.OpenDeathDesription(shown)).gameObject;
-                tag.Add<NametagText>(n => { n.Name = Students[shown]; n.id = index; n.BadgesManager = badges.gameObject; n.CurrentSchool = school; n.SelfText = tag.Add<Text>(t => t.text = "???"); });
+                tag.Add<NametagText>(n => { n.Name = Students[shown]; n.id = index; n.BadgesManager = badges.gameObject; n.CurrentSchool = school; n.SelfText = tag.GetComponent<Text>(); });
+                tag.GetComponent<Text>().text = "???";
             }
             BackBtn(school + "Back", page, backToList);
         }
