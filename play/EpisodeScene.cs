@@ -76,7 +76,7 @@ static class EpisodeScene
             i.ItemsDescroptions = new[] { "A rusty key with a paper tag.", "A torn page with a list of names.", "A small cloth doll.", "A half-burnt candle." };
             i.NoneSprite = Art("Empty");
         });
-        var badges = Obj("Badges").Add<BadgesInventory>();
+        var badges = Obj("BadgeFlags").Add<BadgesInventory>();
         badges.gameObject.Add<AddBadgesToInventory>().Badges = badges.gameObject;
 
         // The hall: what the Use button reads, along y = 1, facing up from y = 0.
@@ -177,6 +177,9 @@ static class EpisodeScene
 
         // The yard, reached through the title cutscene up the corridor's side passage.
         Zone("YardPassage", 0, 23).Add<ToTittleCutscene>(t => { t.ExitPoint = Obj("YardEntry").At(0, 40).transform; t.RoomAudioClip = Sound("YardMusic"); t.CurrentCutsceneDirector = Obj("TitleCutscene").Add<PlayableDirector>(); });
+        var welcome = Obj("YardTalk", null, false);
+        welcome.Add<StartCutsceneDialogue>().Sentences = Talk(true, 3, ("Sister", "Brother! Over here!"));
+        Zone("YardArrival", 0, 40).Add<ObjectsSceneController>().Activation = new[] { welcome };
         var debug = Obj("TestMenu", canvas, false);
         Btn("ToTitle", debug, debug.Add<testMenu>().TestRoom);
         Zone("DebugZone", 3, 40).Add<ObjectsSceneController>().Activation = new[] { debug };

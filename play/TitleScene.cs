@@ -69,7 +69,7 @@ static class TitleScene
 
         var script = album.Add<FirstEpisodeScript>(f => { f.Source = source; f.Click = click; f.MainEpisodeController = badgeEpisodes; });
         var schools = script.BadgesMenu = Obj("SchoolList", album);
-        var pages = Album(album, schools, Obj("Badges").Add<BadgesInventory>(), new Action[] { script.OpenKisaragi, script.OpenTamabe, script.OpenHitachiota, script.OpenMushiroda }, script.BackToSchoolList);
+        var pages = Album(album, schools, Obj("BadgeFlags").Add<BadgesInventory>(), new Action[] { script.OpenKisaragi, script.OpenTamabe, script.OpenHitachiota, script.OpenMushiroda }, script.BackToSchoolList);
         (script.Kisaragi, script.Tamabe, script.Hitachiota, script.Mushiroda) = (pages[0], pages[1], pages[2], pages[3]);
         BackBtn("AlbumBack", schools, script.BackToMain);
 
