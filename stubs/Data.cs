@@ -17,19 +17,14 @@ namespace UnityEngine
         public static float time { get; internal set; }
     }
 
-    public enum KeyCode
-    {
-        None, Backspace, Tab, Return, Escape, Space, E, Q,
-        UpArrow, DownArrow, RightArrow, LeftArrow,
-        JoystickButton0, JoystickButton1, JoystickButton2, JoystickButton3, JoystickButton7
-    }
+    public enum KeyCode { None, Escape, JoystickButton1 }
 
     public static class Input
     {
         public static bool GetKeyDown(KeyCode key) => Engine.Pressed.Contains(key);
     }
 
-    public enum CursorLockMode { None, Locked, Confined }
+    public enum CursorLockMode { None, Locked }
 
     public static class Cursor
     {

@@ -19,7 +19,13 @@ public abstract class GameTest : IDisposable
 
     protected string SaveFile(int slot) => Path.Combine(Folder, "ElraZo/FirstEpisode/Save/save" + slot + ".satoko");
 
-    protected static string Do(params string[] commands) => string.Join("\n", commands.Select(Host.Do).Where(s => s.Length > 0));
+    /// <summary>Runs the start's commands; a script that throws fails the test.</summary>
+    protected static string Do(params string[] commands)
+    {
+        string said = string.Join("\n", commands.Select(Host.Do).Where(s => s.Length > 0));
+        Xunit.Assert.DoesNotContain("error:", said);
+        return said;
+    }
 
     protected static GameObject Find(string name) => Engine.Objects.First(o => o.name == name);
 
