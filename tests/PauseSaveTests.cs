@@ -19,7 +19,8 @@ public class PauseSaveTests : GameTest
     public void J6_LoadingFromTheTitleOpensTheEpisodeRestored()
     {
         SaveAtTheNotebook();
-        Do("click Pause", "click ReturnMenu", "wait 0.03", "click Start", "click Episode1", "click LoadGame", "click Slot2");
+        Host.Open();
+        Do("click Start", "click Episode1", "click LoadGame", "click Slot2");
         Assert.True(Active("LoadMenu"));
         var loader = Engine.Objects.Last(o => o.name == "Loader");
         Do("click Slot1");
