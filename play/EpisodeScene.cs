@@ -125,9 +125,9 @@ static class EpisodeScene
             foreach (var o in s.InStateObjects) o.Add<ObjectActive>();
             (s.Source, s.Inv_, s.Time_, s.Pause_, s.Joystick, s.BasicMenu) = (music, inventory, timer, pause, joystick.gameObject, pause.BasicMenu);
         });
-        Slots(pause.LoadManager, "Load", saves.LoadGame);
+        TitleScene.Slots(pause.LoadManager, "Load", saves.LoadGame);
         var saveMenu = Obj("SaveMenu", canvas, false);
-        Slots(saveMenu, "Save", saves.SaveGame);
+        TitleScene.Slots(saveMenu, "Save", saves.SaveGame);
         var fix = Obj("SavePointFix").Add<SavePointCloseMenu>(f => f.SaveMenu = saveMenu);
         var point = Thing("Notebook", "SavePoint", 18, 1).Add<SaveMenuOpen>(p =>
         {
@@ -169,7 +169,7 @@ static class EpisodeScene
         var catchPlayer = Obj("Catch", null, false);
         catchPlayer.Add<CatchThePlayer>(c => { c.ExitPoint = Obj("CatchPoint").At(0, 20).transform; c.RoomAudioClip = Sound("CorridorMusic"); c.CurrentCutsceneDirector = Obj("CatchCutscene").Add<PlayableDirector>(); });
         var deathMenu = Obj("DeathLoadMenu", canvas, false);
-        var firstLoad = Slots(deathMenu, "DeathLoad", saves.LoadGame);
+        var firstLoad = TitleScene.Slots(deathMenu, "DeathLoad", saves.LoadGame);
         deathMenu.Add<LoadingDeath>(l => { l.FirstButton = firstLoad; l.Joystick = joystick.gameObject; });
         monster.Add<DeathSceneStart>().Items = new Choice { Activation = new[] { catchPlayer }, Notification = "It caught you. Try again?", LoadingMenu = deathMenu };
         Zone("MonsterLeft", 9, 20).Add<MonsterTrigger>(m => { m.Monster = monster; m.MonsterState = MonsterTrigger.MonsterRoomState.Left; });
@@ -243,19 +243,6 @@ static class EpisodeScene
         (pause.KisaragiMenu, pause.TamabeMenu, pause.HitachiotaMenu, pause.MushirodaMenu, pause.DescriptionMenu) = (pages[0], pages[1], pages[2], pages[3], badges.DescriptionBlock);
         Btn("BadgesBack", schools, pause.ReturnBackMenu);
         return pause;
-    }
-
-    /// <summary>Five slot buttons with their SavingName labels; returns the first.</summary>
-    static GameObject Slots(GameObject menu, string name, Action<int> press)
-    {
-        var labels = new Text[5];
-        for (int i = 0; i < 5; i++)
-        {
-            int slot = i;
-            labels[i] = Btn(name + (i + 1), menu, () => press(slot)).GetComponent<Text>();
-        }
-        menu.Add<SavingName>(s => (s.Slot1, s.Slot2, s.Slot3, s.Slot4, s.Slot5) = (labels[0], labels[1], labels[2], labels[3], labels[4]));
-        return labels[0].gameObject;
     }
 
     static Information Info(bool cutscene, int id, params string[] pages) => new Information { IsCutscene = cutscene, ID = id, Info = pages };

@@ -53,14 +53,8 @@ static class TitleScene
 
         var bar = Obj("LoadingBar").Add<LoadingBar>(b => { b.LoadingBarObject = loadingBar; b.LoadingMenu1 = loadMenu; b.StartEpisode1 = first; });
         var loader = Obj("Loader").Add<Loader>(l => { l.Name = EpisodeScene.Name; l.LoadingBarObject = bar.gameObject; });
-        var slots = new Text[5];
-        for (int i = 0; i < 5; i++)
-        {
-            int slot = i;
-            slots[i] = MenuBtn("Slot" + (i + 1), loadMenu, () => loader.Load(slot)).GetComponent<Text>();
-        }
-        var back = loadMenu.Add<LoadingMenu>(l => { l.FirstEpisodeButton = slots[0].gameObject; l.Backmenu = first; l.Source = source; l.Click = click; });
-        loadMenu.Add<SavingName>(s => { s.Slot1 = slots[0]; s.Slot2 = slots[1]; s.Slot3 = slots[2]; s.Slot4 = slots[3]; s.Slot5 = slots[4]; });
+        var firstSlot = Slots(loadMenu, "Slot", loader.Load);
+        var back = loadMenu.Add<LoadingMenu>(l => { l.FirstEpisodeButton = firstSlot; l.Backmenu = first; l.Source = source; l.Click = click; });
         BackBtn("LoadMenuBack", loadMenu, back.ReturnBack);
 
         var list = badgeEpisodes.Add<Episodes>(e => { e.MainMenu = main; e.FirstEpisode = album; e.Source = source; e.Click = click; });
@@ -112,6 +106,19 @@ static class TitleScene
             BackBtn(school + "Back", page, backToList);
         }
         return pages;
+    }
+
+    /// <summary>Five slot buttons with their SavingName labels; returns the first.</summary>
+    public static GameObject Slots(GameObject menu, string name, Action<int> press)
+    {
+        var labels = new Text[5];
+        for (int i = 0; i < 5; i++)
+        {
+            int slot = i;
+            labels[i] = MenuBtn(name + (i + 1), menu, () => press(slot)).GetComponent<Text>();
+        }
+        menu.Add<SavingName>(s => (s.Slot1, s.Slot2, s.Slot3, s.Slot4, s.Slot5) = (labels[0], labels[1], labels[2], labels[3], labels[4]));
+        return labels[0].gameObject;
     }
 
     /// <summary>A menu button that shows its selected look.</summary>
