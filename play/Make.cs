@@ -34,7 +34,7 @@ static class Make
 
     public static Text Txt(string name, GameObject parent, string text = "", bool active = true) => Obj(name, parent, active).Add<Text>(t => t.text = text);
 
-    public static Image Img(string name, GameObject parent, Sprite sprite = null) => Obj(name, parent).Add<Image>(i => i.sprite = sprite);
+    public static Image Img(string name, GameObject parent) => Obj(name, parent).Add<Image>();
 
     /// <summary>A button with its label, which is its name until a script writes another.</summary>
     public static Button Btn(string name, GameObject parent, params Action[] onClick)
@@ -46,9 +46,9 @@ static class Make
     }
 
     /// <summary>A box on the "Iterable" layer with the tag that the Use button reads.</summary>
-    public static GameObject Thing(string name, string tag, float x, float y, GameObject parent = null, bool active = true)
+    public static GameObject Thing(string name, string tag, float x, float y)
     {
-        var go = Obj(name, parent, active).At(x, y);
+        var go = Obj(name).At(x, y);
         go.tag = tag;
         go.layer = LayerMask.NameToLayer("Iterable");
         go.Add<Collider2D>();
@@ -56,9 +56,9 @@ static class Make
     }
 
     /// <summary>A trigger box that the player walks into.</summary>
-    public static GameObject Zone(string name, float x, float y, GameObject parent = null, bool active = true)
+    public static GameObject Zone(string name, float x, float y)
     {
-        var go = Obj(name, parent, active).At(x, y);
+        var go = Obj(name).At(x, y);
         go.Add<Collider2D>(c => c.isTrigger = true);
         return go;
     }

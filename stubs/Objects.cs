@@ -67,12 +67,7 @@ namespace UnityEngine
                 return replacement;
             }
             components.Add(component);
-            if (component is MonoBehaviour mb && !Engine.Building && activeInHierarchy)
-            {
-                mb.awoken = true;
-                Engine.Send(mb, "Awake");
-                Engine.Enable(mb);
-            }
+            if (component is MonoBehaviour mb && !Engine.Building && activeInHierarchy) Engine.Wake(mb);
             return component;
         }
 
