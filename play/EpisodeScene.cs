@@ -153,7 +153,7 @@ static class EpisodeScene
         var hit = Obj("HitEffect", null, false);
         hit.Add<HitScreenCutscenes>();
         var note = Obj("CutsceneNote", null, false);
-        note.Add<StartCutscneInfo>().SomeText = Info(true, 2, "Something moved in the dark.");
+        note.Add<StartCutscneInfo>().SomeText = Info(true, 1, "Something moved in the dark.");
         Zone("Flicker", 4, 20).Add<ObjectsSceneController>().Activation = new[] { hit, freeze, note };
         Zone("Whisper", 6, 20).Add<TriggerDialogue>(t => { t.Sentences = Talk(true, 1, ("Voice", "Come closer..."), ("Brother", "Who's there?")); t.Direction = TriggerDialogue.PlayerAngle.Up; });
 
@@ -171,12 +171,14 @@ static class EpisodeScene
         var deathMenu = Obj("DeathLoadMenu", canvas, false);
         var firstLoad = TitleScene.Slots(deathMenu, "DeathLoad", saves.LoadGame);
         deathMenu.Add<LoadingDeath>(l => { l.FirstButton = firstLoad; l.Joystick = joystick.gameObject; });
-        monster.Add<DeathSceneStart>().Items = new Choice { Activation = new[] { catchPlayer }, Notification = "It caught you. Try again?", LoadingMenu = deathMenu };
+        monster.Add<DeathSceneStart>().Items = new Choice { Activation = new[] { catchPlayer }, Deactivation = new[] { catchPlayer }, Notification = "It caught you. Try again?", LoadingMenu = deathMenu };
         Zone("MonsterLeft", 9, 20).Add<MonsterTrigger>(m => { m.Monster = monster; m.MonsterState = MonsterTrigger.MonsterRoomState.Left; });
         Zone("MonsterDoor", 11, 20).Add<MonsterTrigger>(m => { m.Monster = monster; m.MonsterState = MonsterTrigger.MonsterRoomState.Enter; });
 
         // The yard, reached through the title cutscene up the corridor's side passage.
-        Zone("YardPassage", 0, 23).Add<ToTittleCutscene>(t => { t.ExitPoint = Obj("YardEntry").At(0, 40).transform; t.RoomAudioClip = Sound("YardMusic"); t.CurrentCutsceneDirector = Obj("TitleCutscene").Add<PlayableDirector>(); });
+        var titleCutscene = Obj("TitleCutscene").Add<PlayableDirector>();
+        titleCutscene.gameObject.Add<TimeManager>(t => { t.Director = titleCutscene; t.id = 3; });
+        Zone("YardPassage", 0, 23).Add<ToTittleCutscene>(t => { t.ExitPoint = Obj("YardEntry").At(0, 40).transform; t.RoomAudioClip = Sound("YardMusic"); t.CurrentCutsceneDirector = titleCutscene; });
         var welcome = Obj("YardTalk", null, false);
         welcome.Add<StartCutsceneDialogue>().Sentences = Talk(true, 3, ("Sister", "Brother! Over here!"));
         Zone("YardArrival", 0, 40).Add<ObjectsSceneController>().Activation = new[] { welcome };

@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
@@ -87,17 +86,15 @@ public class EpisodeTests : GameTest
         Assert.Equal("The rest is torn away.", Text("TextBox"));
         Assert.Equal("sound: ClosePage", Do("click InfoSkip"));
         Assert.False(Active("TextBox") || Get<PlayerMovement>("Brother").Await);
-        var raised = new List<int>();
-        EventsController.current.onCutscenePlay += raised.Add;
         Place(2, 20);
         Assert.Equal("music: Wind on Effects\nsound: TurnPage", Do("wait 0.03"));
         Assert.False(Active("ColdAir"));
         Do("click InfoSkip");
         Place(4, 20);
         Do("wait 1");
-        Assert.Equal("Something moved in the dark.", Text("TextBox"));
+        Assert.Equal(("Something moved in the dark.", 0f), (Text("TextBox"), Speed("CorridorCutscene")));
         Do("click InfoSkip");
-        Assert.Equal(new[] { 2 }, raised);
+        Assert.Equal(1f, Speed("CorridorCutscene"));
     }
 
     [Fact]
@@ -117,7 +114,9 @@ public class EpisodeTests : GameTest
         Assert.False(Active("Whisper"));
         Place(0, 40);
         Do("wait 0.03");
-        Assert.Equal("Sister", Text("SpeakerName"));
+        Assert.Equal(("Sister", 0f), (Text("SpeakerName"), Speed("TitleCutscene")));
+        Do("wait 1", "click DialogueSkip");
+        Assert.Equal(1f, Speed("TitleCutscene"));
     }
 
     [Fact]

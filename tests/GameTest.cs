@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using UnityEngine;
+using UnityEngine.Playables;
 using UnityEngine.UI;
 
 /// <summary>Starts the game as the start does, in a folder of its own, and drives it with the start's commands.</summary>
@@ -34,6 +35,8 @@ public abstract class GameTest : IDisposable
     protected static bool Active(string name) => Find(name).activeInHierarchy;
 
     protected static string Text(string name) => Get<Text>(name).text;
+
+    protected static float Speed(string director) => (float)Get<PlayableDirector>(director).playableGraph.GetRootPlayable(0).GetSpeed();
 
     protected static Vector3 Position(string name) => Find(name).transform.position;
 

@@ -1,13 +1,10 @@
 using UnityEngine;
 using UnityEngine.EventSystems;
-using UnityEngine.Playables;
 using Xunit;
 
 public class WorldTests : GameTest
 {
     public WorldTests() => Episode();
-
-    static float Speed(string director) => (float)Get<PlayableDirector>(director).playableGraph.GetRootPlayable(0).GetSpeed();
 
     [Fact]
     public void J21_ATeleportMovesThePlayerToTheNextRoom()
@@ -40,16 +37,11 @@ public class WorldTests : GameTest
         Assert.Equal("no joystick on the screen\ncutscene: CorridorCutscene", Do("joy 1 0", "wait 0.5"));
         Assert.False(Active("CutsceneZone") || Get<PlayerMovement>("Brother").Await);
         Assert.True(Active("Joystick"));
-        Assert.Equal(0f, Speed("CorridorCutscene"));
-        Place(6, 20);
-        Do("wait 0.03", "click DialogueSkip");
-        Assert.Equal(0f, Speed("CorridorCutscene"));
-        Do("click DialogueSkip");
         Assert.Equal(1f, Speed("CorridorCutscene"));
 
         Place(0, 23);
         Assert.Equal("music: YardMusic on Music\ncutscene: TitleCutscene", Do("wait 0.03"));
-        Assert.Equal(1, Get<Animator>("ScreenEffect").Triggers["Black"]);
+        Assert.Equal((1, 0f), (Get<Animator>("ScreenEffect").Triggers["Black"], Speed("TitleCutscene")));
         Do("wait 0.4");
         Assert.Equal(new Vector3(0, 40, 0), Position("Brother"));
         Place(3, 40);
@@ -80,12 +72,16 @@ public class WorldTests : GameTest
         Assert.Equal("sound: Question", Do("wait 3.5"));
         Assert.Equal(("It caught you. Try again?", 0f), (Text("ChoiceText"), Time.timeScale));
         Assert.False(Active("Joystick") || Active("TextBox"));
-        Assert.Equal("music: CorridorMusic on Music\ncutscene: CatchCutscene\nsound: Yes", Do("click Yes"));
-        Assert.Equal(1f, Time.timeScale);
-        Do("wait 0.4");
-        Assert.Equal(new Vector3(0, 20, 0), Position("Brother"));
-        Place(Position("Monster").x, 20);
-        Do("wait 0.03", "click No");
+        for (int i = 0; i < 2; i++)
+        {
+            Assert.Equal("music: CorridorMusic on Music\ncutscene: CatchCutscene\nsound: Yes", Do("click Yes"));
+            Assert.Equal(1f, Time.timeScale);
+            Do("wait 0.4");
+            Assert.Equal(new Vector3(0, 20, 0), Position("Brother"));
+            Place(Position("Monster").x, 20);
+            Do("wait 0.03");
+        }
+        Do("click No");
         Assert.True(Active("DeathLoadMenu") && !Active("Joystick"));
         Assert.Same(Find("DeathLoad1"), EventSystem.current.currentSelectedGameObject);
         Assert.Equal("", Do("click Pause"));
