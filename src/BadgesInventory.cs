@@ -1,5 +1,7 @@
 using System.Collections.Generic;
+using System.Formats.Nrbf;
 using System.IO;
+using System.Linq;
 using System.Runtime.Serialization.Formatters.Binary;
 using UnityEngine;
 using UnityEngine.UI;
@@ -63,16 +65,24 @@ public class BadgesInventory : MonoBehaviour
             formatter.Serialize(stream, prog);
             stream.Close();
         }
-        FileStream stream2 = new FileStream(FilePath, FileMode.Open);
+        using FileStream stream2 = new FileStream(FilePath, FileMode.Open);
 
-        BasgesList wprog = (BasgesList)formatter.Deserialize(stream2);
+        // The file is read as records, so no type that it names is built.
+        ClassRecord wprog = NrbfDecoder.DecodeClassRecord(stream2);
         stream2.Close();
 
-        KisaragiSchool = wprog.S_Kisaragi;
-        TamabeSchool = wprog.S_Tamabe;
-        HitachiotaSchool = wprog.S_Hitachiota;
-        MushirodaSchool = wprog.S_Mushiroda;
+        KisaragiSchool = Flags(wprog, "S_Kisaragi");
+        TamabeSchool = Flags(wprog, "S_Tamabe");
+        HitachiotaSchool = Flags(wprog, "S_Hitachiota");
+        MushirodaSchool = Flags(wprog, "S_Mushiroda");
         
+    }
+
+    /// <summary>A school's flags from the file's record of its List&lt;bool&gt;.</summary>
+    static List<bool> Flags(ClassRecord badges, string school)
+    {
+        ClassRecord list = badges.GetClassRecord(school);
+        return ((SZArrayRecord<bool>)list.GetArrayRecord("_items")).GetArray().Take(list.GetInt32("_size")).ToList();
     }
 
     public void OpenDeathDesription(int i)

@@ -9,18 +9,17 @@ public class DeathSceneStart : MonoBehaviour
         if(collision.tag == "Player")
         {
             FindObjectOfType<BasicTextManager>().DeactivateAllUI();
+
+            // These lines need ItemManager, InformationManager and DialogueManager in the scene.
+            FindObjectOfType<ItemManager>().Skip.SetActive(false);
+            FindObjectOfType<InformationManager>().Skip.SetActive(false);
+            FindObjectOfType<DialogueManager>().Skip.SetActive(false);
+
+            EventsController.current.ValueControll(false);
+            EventsController.current.ChoiceTake(Items);
+
+            // The game is frozen from here on; unscaled timers such as GameTimer keep running.
+            Time.timeScale = 0f;
         }
-
-        // These lines run for any collider that enters, not just the player. They need
-        // ItemManager, InformationManager and DialogueManager in the scene.
-        FindObjectOfType<ItemManager>().Skip.SetActive(false);
-        FindObjectOfType<InformationManager>().Skip.SetActive(false);
-        FindObjectOfType<DialogueManager>().Skip.SetActive(false);
-
-        EventsController.current.ValueControll(false);
-        EventsController.current.ChoiceTake(Items);
-
-        // The game is frozen from here on; unscaled timers such as GameTimer keep running.
-        Time.timeScale = 0f;
     }
 }

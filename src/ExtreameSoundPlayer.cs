@@ -1,18 +1,21 @@
 using UnityEngine;
 
 /// <summary>
-/// Plays the clip on Start and on every enable; the first activation raises both calls.
+/// Plays the clip on Start and on every later enable; the first activation plays it once.
 /// </summary>
 public class ExtreameSoundPlayer : MonoBehaviour
 {
     public AudioSource Source;
     public AudioClip Clip;
+    bool Started;
     void Start()
     {
+        Started = true;
         Source.PlayOneShot(Clip);
     }
     private void OnEnable()
     {
-        Source.PlayOneShot(Clip);
+        if (Started)
+            Source.PlayOneShot(Clip);
     }
 }

@@ -90,8 +90,6 @@ public class SaveLoadManager : MonoBehaviour
 				FilePath = Path5;
 				break;
 		}
-		// File.Create truncates an existing slot file, so each save fully replaces it.
-		FileStream file = File.Create(FilePath);
 		Save dataClass = new Save();
 		dataClass.SavePositions(InGameObjects);
 		dataClass.SaveStates(InStateObjects);
@@ -104,6 +102,9 @@ public class SaveLoadManager : MonoBehaviour
 		dataClass.hou = Time_.Hours;
 		dataClass.Number = Pause_.GroupNumber;
 		byte[] bytes = Encoding.UTF8.GetBytes(JsonUtility.ToJson(dataClass));
+		// File.Create truncates an existing slot file, so each save fully replaces it; it runs only once
+		// the data is built, so a failure above keeps the previous save.
+		using FileStream file = File.Create(FilePath);
 		file.Write(bytes, 0, bytes.Length);
 		file.Close();
 	}

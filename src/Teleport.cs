@@ -44,9 +44,9 @@ public class Teleport : MonoBehaviour
 		EventsController.current.ValueControll(true);
     }
     /// <summary>
-    /// Fires on every physics step while the player overlaps the trigger, not only on entry.
+    /// Fires once when the player enters the trigger.
     /// </summary>
-    private void OnTriggerStay2D(Collider2D collision)
+    private void OnTriggerEnter2D(Collider2D collision)
 	{
 
 		if (collision.tag == "Player")

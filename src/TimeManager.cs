@@ -11,6 +11,7 @@ public class TimeManager : MonoBehaviour
         // Speed 0 holds the timeline at the start until a matching cutscene id arrives.
         Director.playableGraph.GetRootPlayable(0).SetSpeed(0);
 
+        EventsController.current.onCutscenePlay -= PlayCutscene;
         EventsController.current.onCutscenePlay += PlayCutscene;
     }
 
@@ -21,8 +22,7 @@ public class TimeManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Start also subscribes, so after the first enable the handler is attached twice until
-    /// OnDisable removes one copy.
+    /// Start subscribes again after taking this subscription off, so the handler is attached once.
     /// </summary>
     private void OnEnable()
     {

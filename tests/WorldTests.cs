@@ -55,6 +55,9 @@ public class WorldTests : GameTest
         Place(11, 20);
         Do("wait 0.03");
         Assert.True(Active("Monster"));
+        new GameObject("Rat", typeof(Rigidbody2D), typeof(Collider2D)).transform.position = Position("Monster");
+        Do("wait 0.03");
+        Assert.Equal((1f, false), (Time.timeScale, Active("ChoicePanel")));
         Place(10.9f, 25);
         float x = Position("Monster").x;
         Do("wait 0.5");
@@ -98,7 +101,7 @@ public class WorldTests : GameTest
         Assert.InRange(Get<Animator>("Candles").GetFloat("StartFrame"), 0f, 1f);
         Assert.True(Get<Animator>("Candles").Floats.ContainsKey("StartFrame"));
         Place(11, 20);
-        Assert.Equal("sound: Roar\nsound: Roar", Do("wait 0.03"));
+        Assert.Equal("sound: Roar", Do("wait 0.03"));
         Place(9, 20);
         Do("wait 0.03");
         Place(11, 20);
