@@ -68,10 +68,6 @@ public class SaveLoadManager : MonoBehaviour
 			PlayerPrefs.SetString(Pointname, defolt);
         }
 		
-        // The slot label is the last save point name plus play time. For example, 1 h 5 min 9 s at
-        // point Hall gives "Hall 01: 05: 09".
-        string location = PlayerPrefs.GetString("Location") + " " + Time_.Hours.ToString("00") + ": " + Time_.Minutes.ToString("00") + ": " + Time_.Seconds.ToString("00");
-        PlayerPrefs.SetString(Pointname, location);
 		switch (i)
 		{
 			case 0:
@@ -103,10 +99,14 @@ public class SaveLoadManager : MonoBehaviour
 		dataClass.Number = Pause_.GroupNumber;
 		byte[] bytes = Encoding.UTF8.GetBytes(JsonUtility.ToJson(dataClass));
 		// File.Create truncates an existing slot file, so each save fully replaces it; it runs only once
-		// the data is built, so a failure above keeps the previous save.
+		// the data is built, so a failure above keeps the previous save and its label.
 		using FileStream file = File.Create(FilePath);
 		file.Write(bytes, 0, bytes.Length);
 		file.Close();
+        // The slot label is the last save point name plus play time. For example, 1 h 5 min 9 s at
+        // point Hall gives "Hall 01: 05: 09".
+        string location = PlayerPrefs.GetString("Location") + " " + Time_.Hours.ToString("00") + ": " + Time_.Minutes.ToString("00") + ": " + Time_.Seconds.ToString("00");
+        PlayerPrefs.SetString(Pointname, location);
 	}
 	/// <summary>
 	/// A slot with no file returns at once and changes nothing.

@@ -95,13 +95,13 @@ public class PauseSaveTests : GameTest
         Assert.True(File.Exists(SaveFile(3)));
         Assert.Equal("Hall 00: 00: 02", PlayerPrefs.GetString("E1S3"));
         string saved = File.ReadAllText(SaveFile(3));
-        Get<AudioSource>("Music").clip = null;
-        Assert.Throws<System.NullReferenceException>(() => Host.Do("click Save3"));
-        Assert.Equal(saved, File.ReadAllText(SaveFile(3)));
         Assert.Equal("sound: SaveClose", Do("click SaveClose"));
         Assert.Equal(1f, Time.timeScale);
         Assert.Equal("", Do("wait 0.5", "click Use"));
-        Assert.Equal("sound: SaveOpen", Do("wait 0.3", "click Use"));
+        Assert.Equal("sound: SaveOpen", Do("wait 1.3", "click Use"));
+        Get<AudioSource>("Music").clip = null;
+        Assert.Throws<System.NullReferenceException>(() => Host.Do("click Save3"));
+        Assert.Equal(saved, File.ReadAllText(SaveFile(3)));
         Do("wait 0.03");
         Assert.Equal("Hall 00: 00: 02", Text("Save3"));
         Do("click SaveClose", "click Pause", "click PauseLoad", "wait 0.03");
