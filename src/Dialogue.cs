@@ -7,7 +7,7 @@ public class Dialogue
     public int ID;
 
     /// <summary>
-    /// Each array is presumably indexed per phrase and should match Phrase in length.
+    /// Each array holds one entry per phrase, so it needs at least as many entries as Phrase.
     /// </summary>
     public Sprite[] VisualMain;
     public Sprite[] VisualSecond;

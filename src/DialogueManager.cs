@@ -65,9 +65,9 @@ public class DialogueManager : MonoBehaviour
         {
             Phrase.Enqueue(Sentence);
         }
-        foreach (string Sentence in Sentences.Names)
+        foreach (string Name in Sentences.Names)
         {
-            Names.Enqueue(Sentence);
+            Names.Enqueue(Name);
         }
         // Shows the first sentence at once; later sentences come from outside calls to
         // DisplayNextSentence.
@@ -85,14 +85,14 @@ public class DialogueManager : MonoBehaviour
         Sprite IconMain = VisualMain.Dequeue();
         Sprite IconSecond = VisualSecond.Dequeue();
         string Sentence = Phrase.Dequeue();
-        string Sentence2 = Names.Dequeue();
+        string SpeakerName = Names.Dequeue();
         // Stops the previous typing coroutine so two sentences never write into TextArea at the
         // same time.
         StopAllCoroutines();
         Manager.AvatarMain.sprite = IconMain;
         Manager.AvatarSecond.sprite = IconSecond;
         StartCoroutine(TypeSentence(Sentence));
-        Manager.DialogueNameArea.text = Sentence2;
+        Manager.DialogueNameArea.text = SpeakerName;
         Manager.PointDialogueBoxAudio();
     }
     /// <summary>

@@ -28,7 +28,7 @@ public class MonsterTrigger : MonoBehaviour
                     Monster.SetActive(true);
                     break;
                 case MonsterRoomState.Left:
-                    Monster.transform.position = (Vector3)MonsterStartPosition;
+                    Monster.transform.position = MonsterStartPosition;
                     Monster.SetActive(false);
                     break;
             }

@@ -118,7 +118,7 @@ public class PlayersManager : MonoBehaviour
     public void ButtonUsePress()
     {
         Hit = Physics2D.Raycast(new Vector2(CurrentPlayer.transform.position.x, CurrentPlayer.transform.position.y - 0.23f),
-               RayDirection, RayLength, LayerMask.GetMask("Iterable"));
+               RayDirection, RayLength, Mask);
 
         if (Hit.collider != null)
         {
@@ -155,7 +155,8 @@ public class PlayersManager : MonoBehaviour
 
             if (Hit.collider.tag == "NPC" && CurrentPlayer.GetComponent<PlayerMovement>().Await == false)
             {
-                // Side tells the NPC where the player stands: 0 left, 1 below, 2 right, 3 above.
+                // Side is the way the player faces: 0 left, 1 down, 2 right, 3 up. LookAtPlayer turns
+                // the NPC the opposite way, toward the player.
                 Hit.collider.GetComponent<LookAtPlayer>().LookAtSide(Side);
 
                 Hit.collider.GetComponent<DialogueReader>().DialogueRead();

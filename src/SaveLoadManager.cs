@@ -91,7 +91,7 @@ public class SaveLoadManager : MonoBehaviour
 		dataClass.SaveStates(InStateObjects);
 		// Only the clip name is stored. LoadGame finds the clip with Resources.Load, so the clip
 		// must load from Resources under that name.
-		dataClass.ClipName = Source.clip.name.ToString();
+		dataClass.ClipName = Source.clip.name;
 		dataClass.SaveBag = Inv_.Bag;
 		dataClass.sec = Time_.Seconds;
 		dataClass.min = Time_.Minutes;

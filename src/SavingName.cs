@@ -38,8 +38,7 @@ public class SavingName : MonoBehaviour
 			// the next save to that slot.
 			if(!PlayerPrefs.HasKey("E1S1"))
 			{
-				string defolt = "Empty";
-				PlayerPrefs.SetString("E1S1", defolt);
+				PlayerPrefs.SetString("E1S1", "Empty");
             }
 			
 			Slot1.text = PlayerPrefs.GetString("E1S1");
@@ -53,8 +52,7 @@ public class SavingName : MonoBehaviour
 		{
 			if (!PlayerPrefs.HasKey("E1S2"))
 			{
-				string defolt = "Empty";
-				PlayerPrefs.SetString("E1S2", defolt);
+				PlayerPrefs.SetString("E1S2", "Empty");
 			}
 
 			Slot2.text = PlayerPrefs.GetString("E1S2");
@@ -68,8 +66,7 @@ public class SavingName : MonoBehaviour
 		{
 			if (!PlayerPrefs.HasKey("E1S3"))
 			{
-				string defolt = "Empty";
-				PlayerPrefs.SetString("E1S3", defolt);
+				PlayerPrefs.SetString("E1S3", "Empty");
 			}
 
 			Slot3.text = PlayerPrefs.GetString("E1S3");
@@ -83,8 +80,7 @@ public class SavingName : MonoBehaviour
 		{
 			if (!PlayerPrefs.HasKey("E1S4"))
 			{
-				string defolt = "Empty";
-				PlayerPrefs.SetString("E1S4", defolt);
+				PlayerPrefs.SetString("E1S4", "Empty");
 			}
 
 			Slot4.text = PlayerPrefs.GetString("E1S4");
@@ -98,8 +94,7 @@ public class SavingName : MonoBehaviour
 		{
 			if (!PlayerPrefs.HasKey("E1S5"))
 			{
-				string defolt = "Empty";
-				PlayerPrefs.SetString("E1S5", defolt);
+				PlayerPrefs.SetString("E1S5", "Empty");
 			}
 
 			Slot5.text = PlayerPrefs.GetString("E1S5");
@@ -121,8 +116,7 @@ public class SavingName : MonoBehaviour
 			{
 				if (!PlayerPrefs.HasKey("E1S1"))
 				{
-					string defolt = "Empty";
-					PlayerPrefs.SetString("E1S1", defolt);
+					PlayerPrefs.SetString("E1S1", "Empty");
 				}
 
 				Slot1.text = PlayerPrefs.GetString("E1S1");
@@ -135,8 +129,7 @@ public class SavingName : MonoBehaviour
 			{
 				if (!PlayerPrefs.HasKey("E1S2"))
 				{
-					string defolt = "Empty";
-					PlayerPrefs.SetString("E1S2", defolt);
+					PlayerPrefs.SetString("E1S2", "Empty");
 				}
 
 				Slot2.text = PlayerPrefs.GetString("E1S2");
@@ -150,8 +143,7 @@ public class SavingName : MonoBehaviour
 			{
 				if (!PlayerPrefs.HasKey("E1S3"))
 				{
-					string defolt = "Empty";
-					PlayerPrefs.SetString("E1S3", defolt);
+					PlayerPrefs.SetString("E1S3", "Empty");
 				}
 
 				Slot3.text = PlayerPrefs.GetString("E1S3");
@@ -165,8 +157,7 @@ public class SavingName : MonoBehaviour
 			{
 				if (!PlayerPrefs.HasKey("E1S4"))
 				{
-					string defolt = "Empty";
-					PlayerPrefs.SetString("E1S4", defolt);
+					PlayerPrefs.SetString("E1S4", "Empty");
 				}
 
 				Slot4.text = PlayerPrefs.GetString("E1S4");
@@ -180,8 +171,7 @@ public class SavingName : MonoBehaviour
 			{
 				if (!PlayerPrefs.HasKey("E1S5"))
 				{
-					string defolt = "Empty";
-					PlayerPrefs.SetString("E1S5", defolt);
+					PlayerPrefs.SetString("E1S5", "Empty");
 				}
 
 				Slot5.text = PlayerPrefs.GetString("E1S5");

@@ -17,6 +17,6 @@ public class SmallUnityBugFix : MonoBehaviour
 
     private void OnDisable()
     {
-        gameObject.transform.position = (Vector3)MonsterStartPosition;
+        gameObject.transform.position = MonsterStartPosition;
     }
 }

@@ -13,15 +13,13 @@ public class SoundSettingPrefs : MonoBehaviour
 	{
 		if (!PlayerPrefs.HasKey("bgm"))
 		{
-			float defaultbgm = 1.0f;
-			PlayerPrefs.SetFloat("bgm", defaultbgm);
+			PlayerPrefs.SetFloat("bgm", 1.0f);
 		}
         Background.volume = PlayerPrefs.GetFloat("bgm");
 
 		if (!PlayerPrefs.HasKey("snd"))
 		{
-			float defaultbgm = 1.0f;
-			PlayerPrefs.SetFloat("snd", defaultbgm);
+			PlayerPrefs.SetFloat("snd", 1.0f);
 		}
         Sounds.volume = PlayerPrefs.GetFloat("snd");
         // HUD sounds share the "snd" setting and have no key of their own.
