@@ -8,7 +8,7 @@ public class EpisodeTests : GameTest
     public EpisodeTests() => Episode();
 
     [Fact]
-    public void J9_TheJoystickWalksThePlayerAndTheCameraFollows()
+    public void TheJoystickWalksThePlayerAndTheCameraFollows()
     {
         Do("joy 1 0", "wait 0.5");
         var brother = Get<Animator>("Brother");
@@ -59,7 +59,7 @@ public class EpisodeTests : GameTest
     }
 
     [Fact]
-    public void J10_UseOnAnItemShowsItsPagesAndPutsItInTheBag()
+    public void UseOnAnItemShowsItsPagesAndPutsItInTheBag()
     {
         Assert.Equal("sound: TakeItem", UseFacing(2, 0));
         Assert.Equal(("Key", "Key", "A"), (Text("ItemName"), Get<Image>("ItemPicture").sprite.name, Text("TextBox")));
@@ -76,7 +76,7 @@ public class EpisodeTests : GameTest
     }
 
     [Fact]
-    public void J11_InformationPagesAndACutsceneBlockRaisesItsId()
+    public void InformationPagesAndACutsceneBlockRaisesItsId()
     {
         Assert.Equal("sound: TurnPage", UseFacing(4, 0));
         Do("wait 1");
@@ -98,7 +98,7 @@ public class EpisodeTests : GameTest
     }
 
     [Fact]
-    public void J12_DialoguesShowNamesAvatarsAndTheNpcTurnsToThePlayer()
+    public void DialoguesShowNamesAvatarsAndTheNpcTurnsToThePlayer()
     {
         Assert.Equal("sound: PointDialogue", UseFacing(7.3f, 1.2f, 1, 0));
         Assert.Equal((-1f, 0f), (Get<Animator>("Girl").GetFloat("LookX"), Get<Animator>("Girl").GetFloat("LookY")));
@@ -120,7 +120,7 @@ public class EpisodeTests : GameTest
     }
 
     [Fact]
-    public void J13_TheChoiceNeedsItsItemAndYesSwitchesItsObjects()
+    public void TheChoiceNeedsItsItemAndYesSwitchesItsObjects()
     {
         UseFacing(10, 0);
         Assert.False(Active("ChoicePanel"));
@@ -140,7 +140,7 @@ public class EpisodeTests : GameTest
     }
 
     [Fact]
-    public void J14_TheCorpseGivesItsBadgeAndChangeRoomKeepsItForTheAlbum()
+    public void TheCorpseGivesItsBadgeAndChangeRoomKeepsItForTheAlbum()
     {
         UseFacing(12, 0);
         Assert.Equal("Student ID", Text("ItemName"));
@@ -154,7 +154,7 @@ public class EpisodeTests : GameTest
     }
 
     [Fact]
-    public void J15_ThePentagramBringsSisterAndHandsHerControl()
+    public void ThePentagramBringsSisterAndHandsHerControl()
     {
         Assert.Equal("music: RitualMusic on Music", UseFacing(14, 0));
         Assert.True(Active("Sister"));
@@ -170,7 +170,7 @@ public class EpisodeTests : GameTest
     }
 
     [Fact]
-    public void J16_TheExecutableSwitchesItsObjectsShowsItsPagesAndAddsItsItem()
+    public void TheExecutableSwitchesItsObjectsShowsItsPagesAndAddsItsItem()
     {
         UseFacing(16, 0);
         Assert.True(Active("OpenCabinet") && !Active("Cabinet"));

@@ -16,7 +16,7 @@ public class PauseSaveTests : GameTest
     }
 
     [Fact]
-    public void J6_LoadingFromTheTitleOpensTheEpisodeRestored()
+    public void LoadingFromTheTitleOpensTheEpisodeRestored()
     {
         SaveAtTheNotebook();
         Host.Open();
@@ -33,7 +33,7 @@ public class PauseSaveTests : GameTest
     }
 
     [Fact]
-    public void J17_TheBackpackListsTheBagAndDescribesASlot()
+    public void TheBackpackListsTheBagAndDescribesASlot()
     {
         UseFacing(2, 0);
         Do("click ItemSkip", "click ItemSkip", "click Pause", "click Backpack");
@@ -52,7 +52,7 @@ public class PauseSaveTests : GameTest
     }
 
     [Fact]
-    public void J18_ThePauseMenuStopsTimeAndSwitchesItsPages()
+    public void ThePauseMenuStopsTimeAndSwitchesItsPages()
     {
         Assert.Equal("sound: PauseOpen", Do("click Pause"));
         Assert.Equal(0f, Time.timeScale);
@@ -86,7 +86,7 @@ public class PauseSaveTests : GameTest
     }
 
     [Fact]
-    public void J19_SavingWritesTheSlotAndItsLabel()
+    public void SavingWritesTheSlotAndItsLabel()
     {
         Do("wait 2");
         Assert.Equal("sound: SaveOpen", UseFacing(18, 0));
@@ -109,7 +109,7 @@ public class PauseSaveTests : GameTest
     }
 
     [Fact]
-    public void J20_LoadingInTheGameRestoresTheSavedState()
+    public void LoadingInTheGameRestoresTheSavedState()
     {
         SaveAtTheNotebook();
         Do("joy -1 0", "wait 1", "joy 0 0");
@@ -128,7 +128,7 @@ public class PauseSaveTests : GameTest
     }
 
     [Fact]
-    public void J24_PlayTimeRunsInUnscaledTime()
+    public void PlayTimeRunsInUnscaledTime()
     {
         Do("click Pause", "wait 2.1");
         Assert.Equal("Game time: 00: 00: 02", Text("Timer"));

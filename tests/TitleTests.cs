@@ -8,7 +8,7 @@ using Xunit;
 public class TitleTests : GameTest
 {
     [Fact]
-    public void J1_PanelsOpenAndGoBackEachWithItsClick()
+    public void PanelsOpenAndGoBackEachWithItsClick()
     {
         foreach (var (open, panel, back) in new[] { ("Start", "EpisodeList", "EpisodeListBack"), ("Badges", "BadgeEpisodes", "BadgeEpisodesBack"), ("OptionsButton", "Options", "OptionsBack") })
         {
@@ -27,7 +27,7 @@ public class TitleTests : GameTest
     }
 
     [Fact]
-    public void J2_StartShowsTheLoadingScreenThenOpensTheEpisode()
+    public void StartShowsTheLoadingScreenThenOpensTheEpisode()
     {
         Do("click Start", "click Episode1", "click NewGame");
         Assert.True(Active("LoadingScreen") && !Active("FirstEpisodePanel"));
@@ -36,7 +36,7 @@ public class TitleTests : GameTest
     }
 
     [Fact]
-    public void J3_SlidersStoreVolumesThatTheSourcesTakeWhenOptionsClose()
+    public void SlidersStoreVolumesThatTheSourcesTakeWhenOptionsClose()
     {
         Assert.Equal(1f, PlayerPrefs.GetFloat("bgm"));
         Do("click OptionsButton", "slide BgmSlider 0.25", "slide SndSlider 0.5");
@@ -51,7 +51,7 @@ public class TitleTests : GameTest
     }
 
     [Fact]
-    public void J4_TheAlbumShowsOnlyCollectedBadges()
+    public void TheAlbumShowsOnlyCollectedBadges()
     {
         Assert.True(File.Exists(Path.Combine(Folder, "ElraZo/FirstEpisode/badges1.satoko")));
         var badges = Get<BadgesInventory>("BadgeFlags");
@@ -71,7 +71,7 @@ public class TitleTests : GameTest
     }
 
     [Fact]
-    public void J5_SlotLabelsShowEmptyWithoutAFile()
+    public void SlotLabelsShowEmptyWithoutAFile()
     {
         Directory.CreateDirectory(Path.GetDirectoryName(SaveFile(2)));
         File.WriteAllText(SaveFile(2), "{}");
@@ -82,7 +82,7 @@ public class TitleTests : GameTest
     }
 
     [Fact]
-    public void J7_KeysClickTheirButtonsAndTheSelectionShows()
+    public void KeysClickTheirButtonsAndTheSelectionShows()
     {
         Do("wait 0.03");
         Assert.Equal(CursorLockMode.Locked, Cursor.lockState);
@@ -101,7 +101,7 @@ public class TitleTests : GameTest
     }
 
     [Fact]
-    public void J8_QuitEndsTheGame()
+    public void QuitEndsTheGame()
     {
         Assert.Equal("quit", Do("click Quit"));
         Assert.True(Engine.Quitting);

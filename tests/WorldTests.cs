@@ -7,7 +7,7 @@ public class WorldTests : GameTest
     public WorldTests() => Episode();
 
     [Fact]
-    public void J21_ATeleportMovesThePlayerToTheNextRoom()
+    public void ATeleportMovesThePlayerToTheNextRoom()
     {
         Assert.Equal(-1f, Get<Animator>("Brother").GetFloat("MoveY"));
         Place(-2.5f, 0);
@@ -26,7 +26,7 @@ public class WorldTests : GameTest
     }
 
     [Fact]
-    public void J22_CutscenesFreezeThePlayerPlayAndWaitForTheirDialogue()
+    public void CutscenesFreezeThePlayerPlayAndWaitForTheirDialogue()
     {
         Place(4, 20);
         Do("wait 0.03");
@@ -50,7 +50,7 @@ public class WorldTests : GameTest
     }
 
     [Fact]
-    public void J23_TheMonsterShowsChasesAndCatchesThePlayer()
+    public void TheMonsterShowsChasesAndCatchesThePlayer()
     {
         Place(11, 20);
         Do("wait 0.03");
@@ -91,7 +91,7 @@ public class WorldTests : GameTest
     }
 
     [Fact]
-    public void J25_TheLightFlickersAndTheMonsterRoarsOnEachShow()
+    public void TheLightFlickersAndTheMonsterRoarsOnEachShow()
     {
         float z = Position("Lamp").z;
         Assert.InRange(z, -2f, -1f);
